@@ -16,7 +16,9 @@ namespace UnityEngine
         public static string scene, loading;
         public static bool quit;
 
-        static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+        // The components of type T on the scene's objects.
+        internal static List<T> All<T>() => objects.SelectMany(o => o.components).OfType<T>().ToList();
+        static List<MonoBehaviour> Scripts() => All<MonoBehaviour>();
 
         // One frame of 0.02 s: Start where due, FixedUpdate and a physics step unless paused, Update,
         // OnGUI, then the removals and the scene load that the frame asked for.

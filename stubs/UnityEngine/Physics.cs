@@ -39,11 +39,9 @@ namespace UnityEngine
         internal const float step = 0.02f, gravity = 9.81f;
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-        static List<T> All<T>() => Engine.objects.SelectMany(o => o.components).OfType<T>().ToList();
-
         // The first collider on a layer of the mask whose box comes within the radius of the point.
         public static Collider2D OverlapCircle(Vector2 point, float radius, LayerMask layerMask) =>
-            All<Collider2D>().FirstOrDefault(c => (layerMask.value & 1 << c.gameObject.layer) != 0 && Distance(c.box, point) <= radius);
+            Engine.All<Collider2D>().FirstOrDefault(c => (layerMask.value & 1 << c.gameObject.layer) != 0 && Distance(c.box, point) <= radius);
 
         static float Distance(Rect box, Vector2 p)
         {
@@ -56,8 +54,8 @@ namespace UnityEngine
         // then both sides of each trigger pair that begins to overlap get OnTriggerEnter2D.
         internal static void Step()
         {
-            var colliders = All<Collider2D>();
-            foreach (var body in All<Rigidbody2D>())
+            var colliders = Engine.All<Collider2D>();
+            foreach (var body in Engine.All<Rigidbody2D>())
             {
                 var v = body.velocity;
                 v.y -= gravity * step;
