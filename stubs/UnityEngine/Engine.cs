@@ -24,19 +24,21 @@ namespace UnityEngine
         // OnGUI, then the removals and the scene load that the frame asked for.
         public static void Frame()
         {
-            foreach (var script in Scripts().Where(s => !s.started))
+            // Removals and loads wait for the frame's end, so one list of scripts serves all of it.
+            var scripts = Scripts();
+            foreach (var script in scripts.Where(s => !s.started))
             {
                 script.started = true;
                 script.Send("Start", null);
             }
             if (Time.timeScale > 0)
             {
-                foreach (var script in Scripts()) script.Send("FixedUpdate", null);
+                foreach (var script in scripts) script.Send("FixedUpdate", null);
                 Physics2D.Step();
             }
-            foreach (var script in Scripts()) script.Send("Update", null);
+            foreach (var script in scripts) script.Send("Update", null);
             GUI.drawn.Clear();
-            foreach (var script in Scripts()) script.Send("OnGUI", null);
+            foreach (var script in scripts) script.Send("OnGUI", null);
             GUI.clicked = null;
             Input.down.Clear();
             foreach (var o in destroyed) Remove(o);
