@@ -5,8 +5,7 @@ public class GroundMover : MonoBehaviour
     Rigidbody2D player;
     void Start()
     {
-        GameObject aplayer = GameObject.FindGameObjectWithTag("Player");
-        player = aplayer.GetComponent<Rigidbody2D>();
+        player = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody2D>();
     }
 
     void FixedUpdate()
