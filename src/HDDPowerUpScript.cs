@@ -8,19 +8,16 @@ public class HDDPowerUpScript : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
+        if (other.tag == "Player")
         {
-            if (other.tag == "Player")
-            {
-                AudioSource.PlayClipAtPoint(clip, other.transform.position, volume);
-                // The HUD is found by name on each pickup; the object named "Main Camera" must
-                // carry a HUDScript.
-                hud = GameObject.Find("Main Camera").GetComponent<HUDScript>();
-                hud.IncreaseScore(10);
-                hud.IncreaseHDD(1);
-                hud.CloudHDD(1);
-                Destroy(gameObject);
-            }
+            AudioSource.PlayClipAtPoint(clip, other.transform.position, volume);
+            // The HUD is found by name on each pickup; the object named "Main Camera" must
+            // carry a HUDScript.
+            hud = GameObject.Find("Main Camera").GetComponent<HUDScript>();
+            hud.IncreaseScore(10);
+            hud.IncreaseHDD(1);
+            hud.CloudHDD(1);
+            Destroy(gameObject);
         }
-
     }
 }
