@@ -150,21 +150,18 @@ public class HUDScript : MonoBehaviour {
         scoreF += Time.deltaTime;
         score = (int)scoreF;
         currentPlayed += Time.deltaTime;
+        if (Input.GetKeyDown(KeyCode.Escape) || Input.GetMouseButtonDown(1))
         {
-            if (Input.GetKeyDown(KeyCode.Escape) || Input.GetMouseButtonDown(1))
+
+            if (paused == false)
             {
-
-                if (paused == false)
-                {
-                    paused = true;
-                    Time.timeScale = 0;
-                    pausedText.GetComponent<Renderer>().enabled = true;
-                    // Returning here stops the unpause check below from seeing the same press and
-                    // resuming at once.
-                    return;
-                }
+                paused = true;
+                Time.timeScale = 0;
+                pausedText.GetComponent<Renderer>().enabled = true;
+                // Returning here stops the unpause check below from seeing the same press and
+                // resuming at once.
+                return;
             }
-
         }
         if (Input.GetKeyDown(KeyCode.Escape) || Input.GetMouseButtonDown(1))
         {
